@@ -133,9 +133,10 @@ namespace MMView
 		// エラー・ワーニング対策用の初期化を行う
 		public DrawablePanel()
 		{
+			// InitializeComponent の自動スケーリングで Resize が来るので先にサーフェースを作る
+			SetSurface();
 			InitializeComponent();
 
-			SetSurface();
 			ClearSurface();
 			SetBorderStyle();
 		}
@@ -418,6 +419,7 @@ namespace MMView
 					DrawAllLines();
 					Refresh();
 				}				
+				_mode = Mode.Normal;
 				return;
 			}
 
