@@ -23,10 +23,10 @@ namespace FreeHandMindMap
             {
                 return false;
             }
-            // Links the node into both the parent's Child list and the view's controls. Undo must
-            // reverse both, mirroring CmdCutNode.
+            // Links the node into the parent's Child list and its subtree into the view's controls.
+            // Undo must reverse both, mirroring CmdCutNode.
             _parent.Child.Add(_target);
-            _view.Controls.Add(_target);
+            _view.AddToControl(_target);
             _target.SetVisible(true);
             _view.Refresh();
             return true;

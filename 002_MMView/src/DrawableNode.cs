@@ -23,15 +23,14 @@ namespace MMView
 		private NodeType _type = NodeType.Normal;
 
 		/// <summary>
-		/// The copy is always Normal even if the source is the root, and it shares the source's
-		/// parent. The copy is not added to that parent's Child list. Children are recreated
-		/// recursively with tgt as their parent.
+		/// The copy is always Normal even if the source is the root, and it keeps the parent it was
+		/// constructed with. The copy is not added to that parent's Child list. Children are
+		/// recreated recursively with tgt as their parent.
 		/// </summary>
 		public void CopyTo(DrawableNode tgt)
 		{
 			base.CopyTo(tgt);
 
-			tgt._parent = _parent;
 			tgt._type = NodeType.Normal;
 
 			foreach (DrawableNode child in Child)

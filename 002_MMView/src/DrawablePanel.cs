@@ -70,7 +70,8 @@ namespace MMView
 
 		/// <summary>
 		/// Appends clones of this panel's lines to tgt's list without clearing what tgt already
-		/// holds. The bitmap is cloned too, so tgt shows the strokes without a redraw.
+		/// holds. The bitmap, size and place are copied too, so tgt shows the strokes without a
+		/// redraw and later strokes are drawn into the copied bitmap.
 		/// </summary>
 		public void CopyTo(DrawablePanel tgt)
 		{
@@ -80,6 +81,8 @@ namespace MMView
 			}
 
 			tgt._bmp = (Bitmap)_bmp.Clone();
+			tgt._gra = Graphics.FromImage(tgt._bmp);
+			tgt.Bounds = Bounds;
 		}
 
 

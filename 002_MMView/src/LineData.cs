@@ -15,9 +15,11 @@ namespace MMView
         public LineData Clone()
         {
             // The point array is copied element by element, but the Pen reference is shared, so
-            // changing Color or Width on the clone also changes the original.
+            // changing Color or Width on the clone also changes the original. The hit rectangle
+            // is copied so the clone can be erased.
             LineData nu = new LineData();
             nu._pen = _pen;
+            nu._hitRect = _hitRect;
             nu._line = new Point[_line.Length];
             for (int i = 0; i < _line.Length; i++)
             {

@@ -90,7 +90,7 @@ namespace MMView
 			Refresh();
 		}
 
-		private void AddToControl(DrawableNode node)
+		public void AddToControl(DrawableNode node)
 		{
 			Controls.Add(node);
 			node.Refresh();
