@@ -11,14 +11,20 @@ using Xunit;
 
 namespace FreeHandMindMap.Tests
 {
-    public class FormMainTests : IDisposable
+    /// <summary>
+    /// 表示した FormMain を一つ持つテストの基底。AppliMng の状態は毎回戻す
+    /// </summary>
+    public abstract class FormTestBase : IDisposable
     {
-        private readonly FormMain _form;
+        protected readonly FormMain _form;
 
-        public FormMainTests()
+        protected FormTestBase()
         {
             AppliMng.CmdMng.ClearCommand();
             AppliMng.IsUpdateDoc = false;
+            AppliMng.SetCutNode(null);
+            AppliMng.LineWidth = 3.0f;
+            DrawablePanel.EraseMode = false;
             _form = new FormMain();
             _form.Show();
         }
@@ -30,18 +36,54 @@ namespace FreeHandMindMap.Tests
             _form.Dispose();
         }
 
-        private DrawableNode Root
+        protected DrawableNode Root
         {
             get { return _form.mindMapView.RootNode; }
         }
 
-        // 利用者のマウス操作と同じく、コントロールのイベントを発生させる
-        private static void Mouse(Control target, string on, MouseButtons button, int x, int y)
+        // 利用者の操作と同じく、コントロールのイベントを発生させる
+        protected static void Raise(Control target, string on, EventArgs e)
         {
             typeof(Control).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(target, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+                .Invoke(target, new object[] { e });
         }
 
+        protected static void Mouse(Control target, string on, MouseButtons button, int x, int y)
+        {
+            Raise(target, on, new MouseEventArgs(button, 1, x, y, 0));
+        }
+
+        // ノードを選んでダブルクリックで描画モードにし、点を順にたどってドラッグする
+        protected void DragInDrawingMode(DrawableNode node, params Point[] points)
+        {
+            Select(node);
+            Raise(node, "OnDoubleClick", EventArgs.Empty);
+            Mouse(node, "OnMouseDown", MouseButtons.Left, points[0].X, points[0].Y);
+            foreach (Point p in points)
+            {
+                Mouse(node, "OnMouseMove", MouseButtons.Left, p.X, p.Y);
+            }
+            Point last = points[points.Length - 1];
+            Mouse(node, "OnMouseUp", MouseButtons.Left, last.X, last.Y);
+            Raise(node, "OnDoubleClick", EventArgs.Empty);
+        }
+
+        protected void Select(DrawableNode node)
+        {
+            _form.Activate();
+            _form.mindMapView.ActiveControl = node;
+        }
+
+        protected static LineData Stroke(int x1, int y1, int x2, int y2)
+        {
+            LineData line = new LineData();
+            line.Line = new Point[] { new Point(x1, y1), new Point(x2, y2) };
+            return line;
+        }
+    }
+
+    public class FormMainTests : FormTestBase
+    {
         [Fact]
         public void StartOpensAtSavedPlaceWithRootCentredAndSavesPlaceOnClose()
         {
@@ -66,8 +108,7 @@ namespace FreeHandMindMap.Tests
         [Fact]
         public void StrokeFinishedOnNodeGoesThroughUndoList()
         {
-            LineData line = new LineData();
-            line.Line = new Point[] { new Point(10, 10), new Point(40, 30) };
+            LineData line = Stroke(10, 10, 40, 30);
 
             DrawablePanel.AddLineCB(Root, line);
 
@@ -86,8 +127,7 @@ namespace FreeHandMindMap.Tests
             _form.mindMapView.AddNode(Root, child);
             Point rootPos = Root.Location;
             Point childPos = child.Location;
-            _form.Activate();
-            Root.Focus();
+            Select(Root);
 
             Mouse(Root, "OnMouseDown", MouseButtons.Left, 20, 20);
             Mouse(Root, "OnMouseMove", MouseButtons.Left, 30, 25);

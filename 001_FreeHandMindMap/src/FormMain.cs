@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 using MMView;
@@ -11,6 +12,8 @@ namespace FreeHandMindMap
     /// </summary>
     public partial class FormMain : Form
     {
+        private const int CHILD_SPACE = 24;     // 親ノードと子ノードの間隔
+
         public FormMain()
         {
             InitializeComponent();
@@ -23,6 +26,15 @@ namespace FreeHandMindMap
 
             // 最初の線を描く前にペンを設定する
             MindMapView.SetPen(AppliMng.LineColor, AppliMng.LineWidth);
+
+            Application.Idle += new EventHandler(Application_Idle);
+        }
+
+        // 元に戻す/やり直しはできる時だけ有効にする
+        private void Application_Idle(object sender, EventArgs e)
+        {
+            menuItemUndo.Enabled = AppliMng.CmdMng.IsEnableUndo();
+            menuItemRedo.Enabled = AppliMng.CmdMng.IsEnableRedo();
         }
 
         private void FormMain_Load(object sender, EventArgs e)
@@ -33,6 +45,7 @@ namespace FreeHandMindMap
 
         private void FormMain_FormClosed(object sender, FormClosedEventArgs e)
         {
+            Application.Idle -= new EventHandler(Application_Idle);
             Properties.Settings.Default.FormPos = Location;
             Properties.Settings.Default.Save();
         }
@@ -40,6 +53,120 @@ namespace FreeHandMindMap
         private void menuItemExit_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        // 選択中のノードがビューから外されたら、ルートノードを選択し直す
+        // (Mono ではフォーカスを持つコントロールが外されるとキー入力が届かなくなる)
+        private void mindMapView_ControlRemoved(object sender, ControlEventArgs e)
+        {
+            if (e.Control.ContainsFocus && mindMapView.Controls.Contains(mindMapView.RootNode))
+            {
+                mindMapView.RootNode.Focus();
+            }
+        }
+
+        private void menuItemUndo_Click(object sender, EventArgs e)
+        {
+            AppliMng.CmdMng.Undo();
+            AppliMng.IsUpdateDoc = true;
+        }
+
+        private void menuItemRedo_Click(object sender, EventArgs e)
+        {
+            AppliMng.CmdMng.Redo();
+            AppliMng.IsUpdateDoc = true;
+        }
+
+        private void menuItemCut_Click(object sender, EventArgs e)
+        {
+            DrawableNode node = mindMapView.GetActiveDrawableNode();
+            // ルートノードには親がないので切り取れない
+            if (node == null || node.GetParent() == null)
+                return;
+
+            AppliMng.AddCommand(new CmdCutNode(mindMapView, node.GetParent(), node));
+            AppliMng.SetCutNode(node);
+            AppliMng.IsUpdateDoc = true;
+        }
+
+        private void menuItemCopy_Click(object sender, EventArgs e)
+        {
+            DrawableNode node = mindMapView.GetActiveDrawableNode();
+            if (node == null)
+                return;
+
+            DrawableNode copy = new DrawableNode();
+            node.CopyTo(copy);
+            AppliMng.SetCutNode(copy);
+        }
+
+        private void menuItemPaste_Click(object sender, EventArgs e)
+        {
+            DrawableNode parent = mindMapView.GetActiveDrawableNode();
+            if (parent == null || AppliMng.CutNode == null)
+                return;
+
+            // 同じノードを二度つながないよう、貼り付けるたびに複製する
+            DrawableNode node = new DrawableNode(parent);
+            AppliMng.CutNode.CopyTo(node);
+            AddChild(parent, node, new CmdPasteNode(mindMapView, parent, node));
+        }
+
+        private void menuItemAddChild_Click(object sender, EventArgs e)
+        {
+            DrawableNode parent = mindMapView.GetActiveDrawableNode();
+            if (parent == null)
+                return;
+
+            DrawableNode node = new DrawableNode(parent);
+            AddChild(parent, node, new CmdCreateNode(mindMapView, parent, node));
+        }
+
+        // 子ノードを親の右、兄弟ノードの下に置いてからコマンドを登録する
+        private void AddChild(DrawableNode parent, DrawableNode node, CmdAppBase cmd)
+        {
+            Point pos = new Point(parent.Right + CHILD_SPACE, parent.Top);
+            foreach (DrawableNode sibling in parent.Child)
+            {
+                pos.Y = Math.Max(pos.Y, sibling.Bottom + CHILD_SPACE);
+            }
+            DrawableNode.MoveChild(node, new Point(pos.X - node.Left, pos.Y - node.Top));
+            node.Location = pos;
+
+            AppliMng.AddCommand(cmd);
+            AppliMng.IsUpdateDoc = true;
+        }
+
+        private void menuItemClearLine_Click(object sender, EventArgs e)
+        {
+            DrawableNode node = mindMapView.GetActiveDrawableNode();
+            if (node == null)
+                return;
+
+            AppliMng.AddCommand(new CmdClearAllLine(node));
+            AppliMng.IsUpdateDoc = true;
+        }
+
+        private void menuItemEraseMode_CheckedChanged(object sender, EventArgs e)
+        {
+            DrawablePanel.EraseMode = menuItemEraseMode.Checked;
+        }
+
+        private void menuItemPenColor_Click(object sender, EventArgs e)
+        {
+            colorDialogPen.Color = AppliMng.LineColor;
+            if (colorDialogPen.ShowDialog(this) == DialogResult.OK)
+            {
+                AppliMng.LineColor = colorDialogPen.Color;
+                MindMapView.SetPen(AppliMng.LineColor, AppliMng.LineWidth);
+            }
+        }
+
+        // 太さは各メニュー項目の Tag に持たせている
+        private void menuItemPenWidth_Click(object sender, EventArgs e)
+        {
+            AppliMng.LineWidth = (float)((ToolStripItem)sender).Tag;
+            MindMapView.SetPen(AppliMng.LineColor, AppliMng.LineWidth);
         }
     }
 }
