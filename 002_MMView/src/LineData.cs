@@ -44,8 +44,8 @@ namespace MMView
             set
             {
                 this._line = value;
-                // Keeps the hit rectangle in step with the points; assigning _line directly, as
-                // CreateFromXml does, leaves it stale until MakeHitRect is called.
+                // Keeps the hit rectangle in step with the points; assigning _line directly leaves
+                // it stale until MakeHitRect is called.
                 MakeHitRect();
             }
         }
@@ -152,7 +152,7 @@ namespace MMView
                             verts[i].Y = Convert.ToInt32(vstr[1]);
                         }
 
-                        nu._line = verts;
+                        nu.Line = verts;
                         break;
                 }
             }
