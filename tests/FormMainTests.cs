@@ -24,6 +24,8 @@ namespace FreeHandMindMap.Tests
             AppliMng.IsUpdateDoc = false;
             AppliMng.SetCutNode(null);
             AppliMng.LineWidth = 3.0f;
+            AppliMng.SetDefaultColor();
+            AppliMng.CurrentFileName = null;
             DrawablePanel.EraseMode = false;
             _form = new FormMain();
             _form.Show();

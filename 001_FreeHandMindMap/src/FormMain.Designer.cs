@@ -31,6 +31,11 @@ namespace FreeHandMindMap
             this.mindMapView = new MMView.MindMapView();
             this.menuStripMain = new System.Windows.Forms.MenuStrip();
             this.menuItemFile = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuItemNew = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuItemOpen = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuItemSave = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuItemSaveAs = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparatorFile = new System.Windows.Forms.ToolStripSeparator();
             this.menuItemExit = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemEdit = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemUndo = new System.Windows.Forms.ToolStripMenuItem();
@@ -49,7 +54,10 @@ namespace FreeHandMindMap
             this.menuItemPenThin = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemPenNormal = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemPenThick = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuItemSetting = new System.Windows.Forms.ToolStripMenuItem();
             this.colorDialogPen = new System.Windows.Forms.ColorDialog();
+            this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.menuStripMain.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -67,7 +75,8 @@ namespace FreeHandMindMap
             this.menuStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuItemFile,
             this.menuItemEdit,
-            this.menuItemPen});
+            this.menuItemPen,
+            this.menuItemSetting});
             this.menuStripMain.Location = new System.Drawing.Point(0, 0);
             this.menuStripMain.Name = "menuStripMain";
             this.menuStripMain.Size = new System.Drawing.Size(784, 24);
@@ -76,10 +85,51 @@ namespace FreeHandMindMap
             // menuItemFile
             // 
             this.menuItemFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuItemNew,
+            this.menuItemOpen,
+            this.menuItemSave,
+            this.menuItemSaveAs,
+            this.toolStripSeparatorFile,
             this.menuItemExit});
             this.menuItemFile.Name = "menuItemFile";
             this.menuItemFile.Size = new System.Drawing.Size(66, 20);
             this.menuItemFile.Text = "ファイル(&F)";
+            // 
+            // menuItemNew
+            // 
+            this.menuItemNew.Name = "menuItemNew";
+            this.menuItemNew.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
+            this.menuItemNew.Size = new System.Drawing.Size(200, 22);
+            this.menuItemNew.Text = "新規作成(&N)";
+            this.menuItemNew.Click += new System.EventHandler(this.menuItemNew_Click);
+            // 
+            // menuItemOpen
+            // 
+            this.menuItemOpen.Name = "menuItemOpen";
+            this.menuItemOpen.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
+            this.menuItemOpen.Size = new System.Drawing.Size(200, 22);
+            this.menuItemOpen.Text = "開く(&O)...";
+            this.menuItemOpen.Click += new System.EventHandler(this.menuItemOpen_Click);
+            // 
+            // menuItemSave
+            // 
+            this.menuItemSave.Name = "menuItemSave";
+            this.menuItemSave.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+            this.menuItemSave.Size = new System.Drawing.Size(200, 22);
+            this.menuItemSave.Text = "上書き保存(&S)";
+            this.menuItemSave.Click += new System.EventHandler(this.menuItemSave_Click);
+            // 
+            // menuItemSaveAs
+            // 
+            this.menuItemSaveAs.Name = "menuItemSaveAs";
+            this.menuItemSaveAs.Size = new System.Drawing.Size(200, 22);
+            this.menuItemSaveAs.Text = "名前を付けて保存(&A)...";
+            this.menuItemSaveAs.Click += new System.EventHandler(this.menuItemSaveAs_Click);
+            // 
+            // toolStripSeparatorFile
+            // 
+            this.toolStripSeparatorFile.Name = "toolStripSeparatorFile";
+            this.toolStripSeparatorFile.Size = new System.Drawing.Size(197, 6);
             // 
             // menuItemExit
             // 
@@ -228,6 +278,22 @@ namespace FreeHandMindMap
             this.toolStripSeparatorPen.Name = "toolStripSeparatorPen";
             this.toolStripSeparatorPen.Size = new System.Drawing.Size(197, 6);
             // 
+            // menuItemSetting
+            // 
+            this.menuItemSetting.Name = "menuItemSetting";
+            this.menuItemSetting.Size = new System.Drawing.Size(57, 20);
+            this.menuItemSetting.Text = "設定(&S)";
+            this.menuItemSetting.Click += new System.EventHandler(this.menuItemSetting_Click);
+            // 
+            // openFileDialog
+            // 
+            this.openFileDialog.Filter = "XMLファイル (*.xml)|*.xml";
+            // 
+            // saveFileDialog
+            // 
+            this.saveFileDialog.DefaultExt = "xml";
+            this.saveFileDialog.Filter = "XMLファイル (*.xml)|*.xml";
+            // 
             // FormMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -240,6 +306,7 @@ namespace FreeHandMindMap
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "FreeHandMindMap";
             this.Load += new System.EventHandler(this.FormMain_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMain_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormMain_FormClosed);
             this.menuStripMain.ResumeLayout(false);
             this.menuStripMain.PerformLayout();
@@ -253,6 +320,11 @@ namespace FreeHandMindMap
         internal MMView.MindMapView mindMapView;
         internal System.Windows.Forms.MenuStrip menuStripMain;
         internal System.Windows.Forms.ToolStripMenuItem menuItemFile;
+        internal System.Windows.Forms.ToolStripMenuItem menuItemNew;
+        internal System.Windows.Forms.ToolStripMenuItem menuItemOpen;
+        internal System.Windows.Forms.ToolStripMenuItem menuItemSave;
+        internal System.Windows.Forms.ToolStripMenuItem menuItemSaveAs;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorFile;
         internal System.Windows.Forms.ToolStripMenuItem menuItemExit;
         internal System.Windows.Forms.ToolStripMenuItem menuItemEdit;
         internal System.Windows.Forms.ToolStripMenuItem menuItemUndo;
@@ -271,6 +343,9 @@ namespace FreeHandMindMap
         internal System.Windows.Forms.ToolStripMenuItem menuItemPenThin;
         internal System.Windows.Forms.ToolStripMenuItem menuItemPenNormal;
         internal System.Windows.Forms.ToolStripMenuItem menuItemPenThick;
+        internal System.Windows.Forms.ToolStripMenuItem menuItemSetting;
         private System.Windows.Forms.ColorDialog colorDialogPen;
+        private System.Windows.Forms.OpenFileDialog openFileDialog;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog;
     }
 }

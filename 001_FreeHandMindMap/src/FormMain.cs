@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 
 using MMView;
 
@@ -13,6 +15,8 @@ namespace FreeHandMindMap
     public partial class FormMain : Form
     {
         private const int CHILD_SPACE = 24;     // 親ノードと子ノードの間隔
+
+        private MovedCallback _viewMovedCB;     // ビューが登録したノード移動時のコールバック
 
         public FormMain()
         {
@@ -27,6 +31,10 @@ namespace FreeHandMindMap
             // 最初の線を描く前にペンを設定する
             MindMapView.SetPen(AppliMng.LineColor, AppliMng.LineWidth);
 
+            // ノードの移動/リサイズもドキュメントの更新とする
+            _viewMovedCB = DrawablePanel.MovdeCB;
+            DrawablePanel.MovdeCB = new MovedCallback(NodeMoved);
+
             Application.Idle += new EventHandler(Application_Idle);
         }
 
@@ -37,10 +45,21 @@ namespace FreeHandMindMap
             menuItemRedo.Enabled = AppliMng.CmdMng.IsEnableRedo();
         }
 
+        private void NodeMoved(Control sender, Point moveVec)
+        {
+            _viewMovedCB(sender, moveVec);
+            AppliMng.IsUpdateDoc = true;
+        }
+
         private void FormMain_Load(object sender, EventArgs e)
         {
             // 前回閉じた位置に開く
             Location = Properties.Settings.Default.FormPos;
+        }
+
+        private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            e.Cancel = !ConfirmSave();
         }
 
         private void FormMain_FormClosed(object sender, FormClosedEventArgs e)
@@ -53,6 +72,117 @@ namespace FreeHandMindMap
         private void menuItemExit_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        /// <summary>
+        /// 変更されていれば保存するか尋ねる
+        /// </summary>
+        /// <returns>続けてよいかどうか</returns>
+        private bool ConfirmSave()
+        {
+            if (!AppliMng.IsUpdateDoc)
+                return true;
+
+            switch (MessageBox.Show(this, "変更を保存しますか?", Text, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+            {
+                case DialogResult.Yes:
+                    return Save();
+                case DialogResult.No:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        // 上書き保存。ファイル名がなければ名前を尋ねる
+        private bool Save()
+        {
+            if (AppliMng.CurrentFileName == null)
+                return SaveAs();
+
+            SaveFile(AppliMng.CurrentFileName);
+            return true;
+        }
+
+        private bool SaveAs()
+        {
+            if (saveFileDialog.ShowDialog(this) != DialogResult.OK)
+                return false;
+
+            SaveFile(saveFileDialog.FileName);
+            return true;
+        }
+
+        /// <summary>
+        /// マインドマップをXMLファイルに書き出す
+        /// </summary>
+        public void SaveFile(string path)
+        {
+            using (XmlTextWriter xtw = new XmlTextWriter(path, Encoding.UTF8))
+            {
+                xtw.Formatting = Formatting.Indented;
+                xtw.WriteStartDocument();
+                mindMapView.RootNode.OutputXml(xtw);
+                xtw.WriteEndDocument();
+            }
+            AppliMng.CurrentFileName = path;
+            AppliMng.IsUpdateDoc = false;
+        }
+
+        /// <summary>
+        /// XMLファイルからマインドマップを読み込む
+        /// </summary>
+        public void OpenFile(string path)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            mindMapView.ClearAndCreateNodeTree(DrawableNode.CreateFromXml(doc.DocumentElement));
+            mindMapView.RootNode.Focus();
+
+            AppliMng.CmdMng.ClearCommand();
+            AppliMng.CurrentFileName = path;
+            AppliMng.IsUpdateDoc = false;
+        }
+
+        private void menuItemNew_Click(object sender, EventArgs e)
+        {
+            if (!ConfirmSave())
+                return;
+
+            AppliMng.AddCommand(new CmdNewFile(mindMapView));
+            mindMapView.RootNode.Focus();
+            AppliMng.CurrentFileName = null;
+            AppliMng.IsUpdateDoc = false;
+        }
+
+        private void menuItemOpen_Click(object sender, EventArgs e)
+        {
+            if (ConfirmSave() && openFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                OpenFile(openFileDialog.FileName);
+            }
+        }
+
+        private void menuItemSave_Click(object sender, EventArgs e)
+        {
+            Save();
+        }
+
+        private void menuItemSaveAs_Click(object sender, EventArgs e)
+        {
+            SaveAs();
+        }
+
+        private void menuItemSetting_Click(object sender, EventArgs e)
+        {
+            using (FormSetting form = new FormSetting())
+            {
+                form.ShowDialog(this);
+            }
+            // 「default」は OK を押さなくても反映されるので、閉じ方によらず適用する
+            mindMapView.BackColor = AppliMng.FormBackColor;
+            mindMapView.NodeLine.Color = AppliMng.NodeLineColor;
+            mindMapView.Refresh();
         }
 
         // 選択中のノードがビューから外されたら、ルートノードを選択し直す
