@@ -137,7 +137,6 @@ namespace FreeHandMindMap
             XmlDocument doc = new XmlDocument();
             doc.Load(path);
             mindMapView.ClearAndCreateNodeTree(DrawableNode.CreateFromXml(doc.DocumentElement));
-            mindMapView.RootNode.Focus();
 
             AppliMng.CmdMng.ClearCommand();
             AppliMng.CurrentFileName = path;
@@ -150,7 +149,6 @@ namespace FreeHandMindMap
                 return;
 
             AppliMng.AddCommand(new CmdNewFile(mindMapView));
-            mindMapView.RootNode.Focus();
             AppliMng.CurrentFileName = null;
             AppliMng.IsUpdateDoc = false;
         }
