@@ -120,6 +120,12 @@ namespace FreeHandMindMap.Tests
 
             AppliMng.CmdMng.Undo();
             Assert.Empty(Root.Lines);
+
+            // マウスで引いた線は、曲がり角を残して間引かれる
+            DragInDrawingMode(Root, new Point(10, 10), new Point(20, 10), new Point(30, 10),
+                new Point(30, 20), new Point(30, 30));
+            Assert.Equal(new[] { new Point(10, 10), new Point(30, 10), new Point(30, 30) },
+                Root.Lines[0].Line);
         }
 
         [Fact]

@@ -186,9 +186,10 @@ namespace MMView
             lvec.X /= len;
             lvec.Y /= len;
 
-            int outi = 2;
+            // ret[1] stays only when points[1] is a corner; otherwise it is overwritten.
+            int outi = 1;
             PointF nvec = new PointF();
-            for (int i = 2; i < pnum - 1; i++)
+            for (int i = 2; i < pnum; i++)
             {
                 nvec.X = points[i].X - points[i - 1].X;
                 nvec.Y = points[i].Y - points[i - 1].Y;
@@ -199,11 +200,12 @@ namespace MMView
                 float internalDot = lvec.X * nvec.X + lvec.Y * nvec.Y;
 
                 // A dot of exactly 1 means the same direction; any float rounding below 1 keeps
-                // the point, so nearly straight runs are not always thinned.
+                // the point, so nearly straight runs are not always thinned. On a turn the point
+                // before it, the corner, is kept and the new direction is followed.
                 if (internalDot < 1f)
                 {
-                    _prevLead.X = _lead.X;
-                    _prevLead.Y = _lead.Y;
+                    _prevLead.X = points[i - 1].X;
+                    _prevLead.Y = points[i - 1].Y;
                     _lead.X = points[i].X;
                     _lead.Y = points[i].Y;
                     lvec.X = _lead.X - _prevLead.X;
@@ -211,13 +213,13 @@ namespace MMView
                     len = (float)Math.Sqrt(lvec.X * lvec.X + lvec.Y * lvec.Y);
                     lvec.X /= len;
                     lvec.Y /= len;
-                    ret[outi].X = points[i].X;
-                    ret[outi].Y = points[i].Y;
+                    ret[outi].X = points[i - 1].X;
+                    ret[outi].Y = points[i - 1].Y;
                     outi++;
                 }
             }
-            // The last point is always appended, and the loop stops before it so it is never added
-            // twice.
+            // The last point is always appended; the loop keeps only points before it, so it is
+            // never added twice.
             ret[outi].X = points[pnum - 1].X;
             ret[outi].Y = points[pnum - 1].Y;
             outi++;
