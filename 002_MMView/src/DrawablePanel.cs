@@ -186,7 +186,10 @@ namespace MMView
 
 				// This constructor scales the old image to the new size, so callers clear and
 				// redraw the lines afterwards.
-				_bmp = new Bitmap(_bmp, new Size(width, height));
+				Bitmap oldBmp = _bmp;
+				_bmp = new Bitmap(oldBmp, new Size(width, height));
+				oldBmp.Dispose();
+				_gra.Dispose();
 				_gra = Graphics.FromImage(_bmp);
 			}
 		}
@@ -568,6 +571,7 @@ namespace MMView
 						}
 						_gra.DrawLines(pen, points);
 						_gra.Flush();
+						pen.Dispose();
 
 						Refresh();
 					}
@@ -653,6 +657,11 @@ namespace MMView
 				components.Dispose();
 			}
 			base.Dispose(disposing);
+			if (disposing)
+			{
+				_gra.Dispose();
+				_bmp.Dispose();
+			}
 		}
 
 		private void InitializeComponent()

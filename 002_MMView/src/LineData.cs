@@ -14,11 +14,10 @@ namespace MMView
     {
         public LineData Clone()
         {
-            // The point array is copied element by element, but the Pen reference is shared, so
-            // changing Color or Width on the clone also changes the original. The hit rectangle
-            // is copied so the clone can be erased.
+            // The point array and the Pen are copied, so changing Color or Width on the clone
+            // leaves the original as it is. The hit rectangle is copied so the clone can be erased.
             LineData nu = new LineData();
-            nu._pen = _pen;
+            nu._pen = (Pen)_pen.Clone();
             nu._hitRect = _hitRect;
             nu._line = new Point[_line.Length];
             for (int i = 0; i < _line.Length; i++)
