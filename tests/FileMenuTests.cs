@@ -78,7 +78,7 @@ namespace FreeHandMindMap.Tests
         [Fact]
         public void MovingNodeMarksMapChangedAndClosingThenAsksToSave()
         {
-            DrawablePanel.MovdeCB(Root, new Point(5, 0));
+            DrawablePanel.MovedCB(Root, new Point(5, 0));
             Assert.True(AppliMng.IsUpdateDoc);
 
             AnswerNextDialog(delegate(Form box) { box.DialogResult = DialogResult.Cancel; });

@@ -32,8 +32,8 @@ namespace FreeHandMindMap
             MindMapView.SetPen(AppliMng.LineColor, AppliMng.LineWidth);
 
             // ノードの移動/リサイズもドキュメントの更新とする
-            _viewMovedCB = DrawablePanel.MovdeCB;
-            DrawablePanel.MovdeCB = new MovedCallback(NodeMoved);
+            _viewMovedCB = DrawablePanel.MovedCB;
+            DrawablePanel.MovedCB = new MovedCallback(NodeMoved);
 
             Application.Idle += new EventHandler(Application_Idle);
         }

@@ -40,7 +40,7 @@ namespace MMView
 		private static MovedCallback _movedCB = null;
 		private static AddLineCallback _addLineCB = null;
 		private static RemoveLineCallback _removeLineCB = null;
-		private static OnForcusCallback _onForcus = null;
+		private static OnFocusCallback _onFocus = null;
 
 		private const int WIDTH_MIN = 16;
 		private const int HEIGHT_MIN = 16;
@@ -89,7 +89,7 @@ namespace MMView
 		//----------//
 		// プロパティ
 		//----------//
-		public static MovedCallback MovdeCB
+		public static MovedCallback MovedCB
 		{
 			set { _movedCB = value; }
 			get { return (_movedCB); }
@@ -104,10 +104,10 @@ namespace MMView
 			set { _removeLineCB = value; }
 			get { return (_removeLineCB); }
 		}
-		public static OnForcusCallback OnForcus
+		public static OnFocusCallback OnFocus
 		{
-			set { _onForcus = value; }
-			get { return (_onForcus); }
+			set { _onFocus = value; }
+			get { return (_onFocus); }
 		}
 
 		// 描いた線の数 (消しゴムで一括消去する線は1とする
@@ -628,9 +628,9 @@ namespace MMView
 		// フォーカスが移った
 		private void DrawablePanel_Enter(object sender, EventArgs e)
 		{
-			if (OnForcus != null)
+			if (OnFocus != null)
 			{
-				OnForcus((Control)sender, e);
+				OnFocus((Control)sender, e);
 
 			}
 			// フォーカスされた時の再描画

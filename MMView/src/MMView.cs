@@ -10,5 +10,5 @@ namespace MMView
     public delegate void MovedCallback(Control sender, Point moveVec);
     public delegate void AddLineCallback(Control sender, LineData newLine);
     public delegate void RemoveLineCallback(Control sender, LineData delLine);
-    public delegate void OnForcusCallback(Control sender, EventArgs e);
+    public delegate void OnFocusCallback(Control sender, EventArgs e);
 }

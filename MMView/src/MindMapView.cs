@@ -33,7 +33,7 @@ namespace MMView
 
 			// The callback is static, so the most recently constructed view receives moves from
 			// every panel.
-			DrawablePanel.MovdeCB = new MovedCallback(RefreshByMovingNode);
+			DrawablePanel.MovedCB = new MovedCallback(RefreshByMovingNode);
 		}
 
 
