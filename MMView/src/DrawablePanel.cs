@@ -61,7 +61,7 @@ namespace MMView
 		private Graphics _gra;
 		private Bitmap _bmp;
 
-		private Cursor _c;
+		private Cursor _resizeCursor;
 		private Point _startPos = new Point();
 		private Mode _mode;
 
@@ -376,7 +376,7 @@ namespace MMView
 				Cursor.Current = GetCursor(e.X, e.Y);
 				// Remembers which edge was grabbed, so the resize axis stays fixed for the whole
 				// gesture.
-				_c = Cursor.Current;
+				_resizeCursor = Cursor.Current;
 				if (Cursors.Default != Cursor.Current)
 				{
 					// リサイズ開始
@@ -504,11 +504,11 @@ namespace MMView
 						}
 						
 						// リサイズ
-						if (_c == Cursors.SizeNS || _c == Cursors.SizeNWSE)
+						if (_resizeCursor == Cursors.SizeNS || _resizeCursor == Cursors.SizeNWSE)
 						{
 							Height += vec.Y;
 						}
-						if (_c == Cursors.SizeWE || _c == Cursors.SizeNWSE)
+						if (_resizeCursor == Cursors.SizeWE || _resizeCursor == Cursors.SizeNWSE)
 						{
 							Width += vec.X;
 						}

@@ -150,7 +150,7 @@ namespace MMView
 			Point con_1 = new Point();
 			Point con_2 = new Point();
 
-			bool first = false;
+			bool horizontal = false;
 
 			// 子のノードを取得
 			foreach (DrawableNode childNode in node.Child)
@@ -161,10 +161,10 @@ namespace MMView
 				target.Y = childNode.Top + (int)(childNode.Height * 0.5f);
 
 				// 縦方向か横方向かを判別
-				first = Math.Abs(target.X - point.X) > Math.Abs(target.Y - point.Y);
+				horizontal = Math.Abs(target.X - point.X) > Math.Abs(target.Y - point.Y);
 
 				// 縦方向か横方向か
-				if(first)
+				if(horizontal)
 				{
 					if(point.X < target.X)
 					{
@@ -197,7 +197,7 @@ namespace MMView
 				con_2 = con_1;
 	
 				// 縦方向か横方向か
-				if(first)
+				if(horizontal)
 				{
 					con_1.Y = point.Y;
 					con_2.Y = target.Y;
