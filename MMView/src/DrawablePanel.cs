@@ -235,9 +235,6 @@ namespace MMView
 
 			_lineList.Add(line);
 
-			line.Color = line.Color;
-			line.Width = line.Width;
-
 			// Draws only the new line onto the existing bitmap instead of redrawing every line.
 			_gra.DrawLines(line.Pen, line.Line);
 			_gra.Flush();
@@ -337,14 +334,11 @@ namespace MMView
 		// 描かれている線を全てclearListへ移動
 		public void ClearAllLine(Stack<LineData> clearList)
 		{
-			LineData line;
-
 			int num = _lineList.Count;
 
 			for (int i = num - 1; 0 <= i; --i)
 			{
-				line = (LineData)_lineList[i];
-				clearList.Push(line);
+				clearList.Push(_lineList[i]);
 			}
 
 			_lineList.Clear();

@@ -101,10 +101,9 @@ namespace MMView
             xtw.WriteStartElement("LineData");
 
             // ペン
-            Color c = _pen.Color;
             // Color is stored as a signed ARGB integer, e.g. opaque black is -16777216, which
             // FromArgb(int) reads back.
-            xtw.WriteElementString("Color", c.ToArgb().ToString());
+            xtw.WriteElementString("Color", _pen.Color.ToArgb().ToString());
             // Width and the parsers below use the current culture, so a file written with a comma
             // decimal separator may not parse under another culture.
             xtw.WriteElementString("Width", _pen.Width.ToString());
@@ -131,8 +130,7 @@ namespace MMView
                 switch (xn.Name)
                 {
                     case "Color":
-                        Color c = Color.FromArgb(Convert.ToInt32(xn.InnerText));
-                        nu._pen.Color = c;
+                        nu._pen.Color = Color.FromArgb(Convert.ToInt32(xn.InnerText));
                         break;
                     case "Width":
                         nu._pen.Width = Convert.ToSingle(xn.InnerText);

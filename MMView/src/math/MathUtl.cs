@@ -181,9 +181,7 @@ namespace MMView.math
                 t = 1;
             }
 
-            FVec sa = ls + sline * t;
-
-            return sa;
+            return ls + sline * t;
         }
     }
 }
