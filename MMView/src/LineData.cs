@@ -171,12 +171,12 @@ namespace MMView
             ret[1] = points[1];
             if (pnum <= 2) return ret;
 
-            Point _prevLead = points[0];
-            Point _lead = points[1];
+            Point prevLead = points[0];
+            Point lead = points[1];
 
             PointF lvec = new PointF();
-            lvec.X = _lead.X - _prevLead.X;
-            lvec.Y = _lead.Y - _prevLead.Y;
+            lvec.X = lead.X - prevLead.X;
+            lvec.Y = lead.Y - prevLead.Y;
             // Two equal consecutive points give len 0, so the unit vector becomes NaN, and a NaN
             // dot product fails the < 1 test, dropping the point.
             float len = (float)Math.Sqrt(lvec.X * lvec.X + lvec.Y * lvec.Y);
@@ -201,12 +201,12 @@ namespace MMView
                 // before it, the corner, is kept and the new direction is followed.
                 if (internalDot < 1f)
                 {
-                    _prevLead.X = points[i - 1].X;
-                    _prevLead.Y = points[i - 1].Y;
-                    _lead.X = points[i].X;
-                    _lead.Y = points[i].Y;
-                    lvec.X = _lead.X - _prevLead.X;
-                    lvec.Y = _lead.Y - _prevLead.Y;
+                    prevLead.X = points[i - 1].X;
+                    prevLead.Y = points[i - 1].Y;
+                    lead.X = points[i].X;
+                    lead.Y = points[i].Y;
+                    lvec.X = lead.X - prevLead.X;
+                    lvec.Y = lead.Y - prevLead.Y;
                     len = (float)Math.Sqrt(lvec.X * lvec.X + lvec.Y * lvec.Y);
                     lvec.X /= len;
                     lvec.Y /= len;
